@@ -269,5 +269,7 @@ public class ControlGame : MonoBehaviour {
 
     public void set_perfect(bool bol){
 		perfect = bol;
+		if (bol)
+			puntajeGeneral.objeto.Perfect();
 	}
 }

@@ -92,7 +92,7 @@ public class control_game_general : MonoBehaviour {
 
 
     float time_to_sign_in = 2;
-    void update()
+    void Update()
     {
 
         if(time_to_sign_in > 0)
