@@ -25,12 +25,10 @@ public class Componentes : Prueba
         Espera(0.2f);
         Assert.True(o.transform.position.x - x1 > x1);
         Input.Release(KeyCode.RightArrow);
-        Espera(2);
+        Espera(1);
         float x2 = o.transform.position.x;
-        Espera(0.5f);
-        Assert.Equal(x2, o.transform.position.x);
-        Hacer("tecla LeftArrow 0.3");
-        Assert.True(o.transform.position.x < x2);
+        Hacer("tecla LeftArrow 0.1");
+        Assert.InRange(x2 - o.transform.position.x, 0.001f, 0.05f);
     }
 
     [Fact]

@@ -33,7 +33,7 @@ public class Menu : Prueba
     public void J03_ClickSoundOnlyWhileSoundEffectsAreOn()
     {
         Escena("inicio");
-        Hacer("toca tutorial", "toca sonidos", "toca jugar");
+        Hacer("toca tutorial", "toca sonidos", "toca tutorial", "toca jugar");
         Assert.Equal(1, Veces("[sound] Clic"));
         Assert.Equal("SoundOff", Botones.BSonido.image.sprite.name);
     }
