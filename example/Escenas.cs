@@ -70,7 +70,8 @@ public static class Escenas
             if (f.GetValue(c) != null || t.Assembly != typeof(GameObject).Assembly) continue;
             if (t == typeof(Sprite)) f.SetValue(c, new Sprite(f.Name));
             else if (t == typeof(AudioClip)) f.SetValue(c, new AudioClip(f.Name));
-            else if (t == typeof(GameObject)) {
+            else if (t == typeof(GameObject))
+            {
                 GameObject g = Objeto(f.Name, canvas);
                 g.AddComponent<Image>();
                 g.SetActive(false);
@@ -93,7 +94,7 @@ public static class Escenas
         Objeto("Playvideo").AddComponent<Playvideo>().segundo = true;
         GameObject menu = Objeto("botones_inicio");
         menu.AddComponent<AudioSource>();
-        Componente<botones_inicio>(menu, b =>
+        botones_inicio botones = Componente<botones_inicio>(menu, b =>
         {
             b.BMusica = Boton("musica", canvas, b.Musica);
             b.BSonido = Boton("sonidos", canvas, b.Sonidos);
@@ -106,8 +107,8 @@ public static class Escenas
             b.sonido = Objeto("musica de fondo");
             b.sonido.AddComponent<AudioSource>();
         });
-        menu.GetComponent<botones_inicio>().BMusica.image.sprite = menu.GetComponent<botones_inicio>().MusicOn;
-        menu.GetComponent<botones_inicio>().BSonido.image.sprite = menu.GetComponent<botones_inicio>().SoundOn;
+        botones.BMusica.image.sprite = botones.MusicOn;
+        botones.BSonido.image.sprite = botones.SoundOn;
     }
 
     // The fight, or the tutorial: the fight's parts in tutorial mode, with control_tutorial in place of ControlGame.
