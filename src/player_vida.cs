@@ -78,7 +78,7 @@ public class player_vida : MonoBehaviour
 
     public void golpe()
     {
-        if (Control_tiempo.objeto.gettime() > 0)
+        if (Control_tiempo.objeto.gettime() > 0 && !pause)
         {
             objetivo = vida - daño[level-1];
             quitando_vida = true;

@@ -72,7 +72,8 @@ public class Componentes : Prueba
     {
         GameObject o = Con<copycollision>(typeof(Collider));
         o.transform.position = new Vector3(9, 1, 0);
-        Espera(1);
+        Espera(6.2f);
+        GolpesGolem.objeto.pausar();
         o.transform.position = Kato;
         Espera(0.1f);
         o.transform.position = new Vector3(9, 1, 0);

@@ -58,6 +58,29 @@ public class Reglas : Prueba
     }
 
     [Fact]
+    public void ATiedTimeOutIsTheGolemsRoundScoredOnce()
+    {
+        Escena("Escenario", 6.2f);
+        GolpesGolem.objeto.pausar();
+        EsperaHasta(() => Control_tiempo.objeto.gettime() == 60);
+        Espera(0.1f);
+        Assert.Contains("round 1 gana golem", Salida);
+        Assert.Equal(1, Veces("Se activan puntos..."));
+        Assert.Equal(100 * 50 + 3 * 20, puntajeGeneral.objeto.GetpuntajeFinal());
+    }
+
+    [Fact]
+    public void ABlowAfterTheRoundHasEndedLeavesKatosLife()
+    {
+        Escena("Escenario", 6.2f);
+        GolpesGolem.objeto.pausar();
+        ControlGame.objeto.nexlevel(true);
+        player_vida.objeto_vida.golpe();
+        Espera(1);
+        Assert.Equal(100, VidaKato);
+    }
+
+    [Fact]
     public void EachLevelsDamageForKatoAndTheGolem()
     {
         Escena("Escenario", 6.2f);

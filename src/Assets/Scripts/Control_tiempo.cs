@@ -46,7 +46,6 @@ public class Control_tiempo : MonoBehaviour {
             if(tiempo <= 0)
             {   
                 finishtime();
-                stoptime();
             }
         }
 	}

@@ -70,7 +70,7 @@ public class puntajeGeneral : MonoBehaviour
             print("round 1 gana kato ");
             
         }
-        else if(round == 0 && vidaGato < vidaGolem)
+        else if(round == 0 && vidaGato <= vidaGolem)
         {
             puntajeRound1 += vidaGato * 50;
             puntajeRound1 += (100 - vidaGolem) * 50;
@@ -105,7 +105,7 @@ public class puntajeGeneral : MonoBehaviour
             envio = false;
             bganoround2 = true;
         }
-        else if (round == 1 && vidaGato < vidaGolem)
+        else if (round == 1 && vidaGato <= vidaGolem)
         {
             puntajeRound2 += vidaGato * 50;
             puntajeRound2 += (100 - vidaGolem) * 50;
@@ -140,7 +140,7 @@ public class puntajeGeneral : MonoBehaviour
             puntajeFinal += puntajeRound3;
             print("round 3 gana kato ");
         }
-        else if (round == 2 && vidaGato < vidaGolem)
+        else if (round == 2 && vidaGato <= vidaGolem)
         {
             puntajeRound3 += vidaGato * 50;
             puntajeRound3 += (100 - vidaGolem) * 50;
