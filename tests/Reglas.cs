@@ -121,10 +121,24 @@ public class Reglas : Prueba
     }
 
     [Fact]
+    public void HitsInQuickSuccessionEachTakeTheirDamageAndPower()
+    {
+        Escena("Escenario", 6.2f);
+        GolpesGolem.objeto.pausar();
+        for (int i = 0; i < 5; i++) Hacer("toca botonfire", "espera 0.133");
+        Espera(2.2f);
+        Assert.Equal(75, VidaGolem);
+        Assert.Equal(100, Control_barra_especial.objeto.Poder.value);
+        Hacer("toca botonespecial", "toca botonfire", "espera 0.133", "toca botonfire", "espera 3");
+        Assert.Equal(40, VidaGolem);
+    }
+
+    [Fact]
     public void SpecialStartsOnlyWhenTheBarReaches100ThenRockRockFire()
     {
         Escena("Escenario", 6.2f);
         GolpesGolem.objeto.pausar();
+        GolemVida.objeto.setlevel(3); // it takes 30 a special and its throws, so it stands through three
         System.Collections.Generic.List<string> ofertas = botones_especial.objeto.anim.triggers;
         for (int especial = 0; especial < 3; especial++)
         {

@@ -116,7 +116,7 @@ public class Control_barra_especial : MonoBehaviour {
             if (!especial)
             {
                 golpes++;
-                value_objetivo = Poder.value + poder_barra[level - 1];
+                value_objetivo += poder_barra[level - 1];
             }
         }
     }

@@ -89,7 +89,7 @@ public class GolemVida : MonoBehaviour
     {
         if (Control_tiempo.objeto.gettime() > 0 && !pause)
         {
-            objetivo = vida - cantidad;
+            objetivo = (quitando_vida ? objetivo : vida) - cantidad;
             quitando_vida = true;
         }
     }
