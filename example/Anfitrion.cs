@@ -78,7 +78,7 @@ public static class Anfitrion
     }
 
     // Each active slider's value, each active image's sprite, and the other active objects, by name; a group of
-    // images (the digits of a number) on one line.
+    // images that are not buttons (the digits of a number) on one line.
     static void Mostrar(Transform t, string sangria)
     {
         for (int i = 0; i < t.childCount; i++)
@@ -90,7 +90,7 @@ public static class Anfitrion
             Image imagen = o.GetComponent<Image>();
             if (slider != null)
                 Console.WriteLine(sangria + o.name + ": " + slider.value.ToString("0", CultureInfo.InvariantCulture));
-            else if (hijos.Length > 0 && hijos.All(h => h.childCount == 0 && h.GetComponent<Image>() != null))
+            else if (hijos.Length > 0 && hijos.All(h => h.childCount == 0 && h.GetComponent<Image>() != null && h.GetComponent<Button>() == null))
                 Console.WriteLine(sangria + o.name + ": " + string.Concat(hijos.Where(h => h.gameObject.activeSelf).Select(h => h.GetComponent<Image>().sprite)));
             else
             {

@@ -68,7 +68,7 @@ public class Menu : Prueba
     [Fact]
     public void J07_LeaderboardSignsInFirst()
     {
-        Escena("inicio");
+        Escena("inicio", 0);
         Assert.False(Social.localUser.authenticated);
         Hacer("toca puntajes");
         Assert.Contains("[play games] signed in\n[leaderboard YOUR_LEADERBOARD_ID]", Salida.Replace("\r", ""));

@@ -10,7 +10,9 @@ public class PeleaJobs : Prueba
     [Fact]
     public void J10_RoundOpeningThenControlsGolemAndTimer()
     {
-        Escena("Escenario", 1.1f);
+        Escena("Escenario", 0);
+        Hacer("toca botonfire", "espera 1.1");
+        Assert.Contains("botonfire is not shown", Salida);
         Assert.Contains("[sound] rugidoGolem", Salida);
         Espera(1);
         Assert.True(Juego.round1.activeSelf);
