@@ -49,7 +49,7 @@ public class Reglas : Prueba
     [Fact]
     public void TimeOutGoesToTheGolemWhenItHasMoreLife()
     {
-        Escena("Escenario", 6.2f);
+        Pelea();
         GolpesGolem.objeto.pausar();
         player_vida.objeto_vida.golpe();
         EsperaHasta(() => Control_tiempo.objeto.gettime() == 60);
@@ -60,7 +60,7 @@ public class Reglas : Prueba
     [Fact]
     public void ATiedTimeOutIsTheGolemsRoundScoredOnce()
     {
-        Escena("Escenario", 6.2f);
+        Pelea();
         GolpesGolem.objeto.pausar();
         EsperaHasta(() => Control_tiempo.objeto.gettime() == 60);
         Espera(0.1f);
@@ -72,7 +72,7 @@ public class Reglas : Prueba
     [Fact]
     public void ABlowAfterTheRoundHasEndedLeavesKatosLife()
     {
-        Escena("Escenario", 6.2f);
+        Pelea();
         GolpesGolem.objeto.pausar();
         ControlGame.objeto.nexlevel(true);
         player_vida.objeto_vida.golpe();
@@ -83,7 +83,7 @@ public class Reglas : Prueba
     [Fact]
     public void EachLevelsDamageForKatoAndTheGolem()
     {
-        Escena("Escenario", 6.2f);
+        Pelea();
         GolpesGolem.objeto.pausar();
         float[] kato = { 15, 20, 35 }, golem = { 5, 4, 3 }, especial = { 25, 20, 15 };
         for (int nivel = 1; nivel <= 3; nivel++)
@@ -123,7 +123,7 @@ public class Reglas : Prueba
     [Fact]
     public void HitsInQuickSuccessionEachTakeTheirDamageAndPower()
     {
-        Escena("Escenario", 6.2f);
+        Pelea();
         GolpesGolem.objeto.pausar();
         for (int i = 0; i < 5; i++) Hacer("toca botonfire", "espera 0.133");
         Espera(2.2f);
@@ -136,7 +136,7 @@ public class Reglas : Prueba
     [Fact]
     public void SpecialStartsOnlyWhenTheBarReaches100ThenRockRockFire()
     {
-        Escena("Escenario", 6.2f);
+        Pelea();
         GolpesGolem.objeto.pausar();
         GolemVida.objeto.setlevel(3); // it takes 30 a special and its throws, so it stands through three
         System.Collections.Generic.List<string> ofertas = botones_especial.objeto.anim.triggers;
