@@ -42,15 +42,16 @@ public class movesteban : MonoBehaviour
             levantar_der();
         }
         joistickstate = CrossPlatformInputManager.GetAxis("Horizontal");
+        if (Input.GetKeyDown(KeyCode.UpArrow)) keydown = true;
     }
 
     void FixedUpdate()
     {
-        if(Input.GetKeyDown(KeyCode.UpArrow))
+        if(keydown)
         {
             Debug.Log("salto");
-            rb.AddForce(0, 5*jumpforce * Time.deltaTime, 0, ForceMode.Force);
-            keydown = true;
+            rb.AddForce(0, 5*jumpforce, 0, ForceMode.Force);
+            keydown = false;
         }
     }
 

@@ -61,6 +61,7 @@ public class player_movimiento : MonoBehaviour
                 anim.SetBool("especial", false);
                 anim.SetBool("kick", false);
                 time_to_stop_especial = 0f;                
+                detener_especial = false;
             }
             
         }

@@ -80,7 +80,7 @@ public class player_vida : MonoBehaviour
     {
         if (Control_tiempo.objeto.gettime() > 0 && !pause)
         {
-            objetivo = vida - daño[level-1];
+            objetivo = (quitando_vida ? objetivo : vida) - daño[level-1];
             quitando_vida = true;
             Handheld.Vibrate();
         }

@@ -63,8 +63,8 @@ public class Componentes : Prueba
         Assert.True(o.GetComponent<Rigidbody>().velocity.x > 0);
         Assert.True(movesteban.anim.GetBool("derecha"));
         Input.Hold(KeyCode.UpArrow);
-        Engine.Step();
-        Assert.True(o.GetComponent<Rigidbody>().velocity.y > 0);
+        Engine.Run(0.1f);
+        Assert.True(o.GetComponent<Rigidbody>().velocity.y > 1);
     }
 
     [Fact]

@@ -125,12 +125,35 @@ public class Reglas : Prueba
     {
         Pelea();
         GolpesGolem.objeto.pausar();
+        player_vida.objeto_vida.golpe();
+        Espera(0.2f);
+        player_vida.objeto_vida.golpe();
         for (int i = 0; i < 5; i++) Hacer("toca botonfire", "espera 0.133");
         Espera(2.2f);
+        Assert.Equal(70, VidaKato);
         Assert.Equal(75, VidaGolem);
         Assert.Equal(100, Control_barra_especial.objeto.Poder.value);
         Hacer("toca botonespecial", "toca botonfire", "espera 0.133", "toca botonfire", "espera 3");
         Assert.Equal(40, VidaGolem);
+    }
+
+    [Fact]
+    public void EveryBlowOnKatoBlinksAndClearsTheHitCounter()
+    {
+        Pelea();
+        GolpesGolem.objeto.pausar();
+        MultiplicadorPuntos contador = MultiplicadorPuntos.objeto;
+        for (int golpe = 0; golpe < 5; golpe++)
+        {
+            Hacer("toca botonfire");
+            EsperaHasta(() => contador.hit2.activeSelf, 2);
+            GameObject.Find("Puño").transform.position = Kato; // the fist lands within 0.2 s of the hit
+            Espera(0.3f);
+            Assert.False(contador.hit1.activeSelf || contador.hit2.activeSelf || contador.img_unidades.activeSelf);
+            EsperaHasta(() => !ColisionKato.Cn.katoblink.enabled, 1);
+            EsperaHasta(() => !ColisionKato.Cn.golpeado, 3);
+        }
+        Assert.Equal(25, VidaKato);
     }
 
     [Fact]

@@ -34,7 +34,7 @@ public class ColisionKato : MonoBehaviour
             time += Time.deltaTime;
             if(time > 0.5f && One)
             {
-                StartCoroutine(coroutine);
+                StartCoroutine(coroutine = BlinkingPlayer(3.0f, 0.09f));
                 One = false;
             }
             if (time > 3)

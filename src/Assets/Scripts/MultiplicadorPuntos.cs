@@ -74,6 +74,10 @@ public class MultiplicadorPuntos : MonoBehaviour
         img_decenas.SetActive(false);
         img_unidades.SetActive(false);
         hit1.SetActive(false);
+        img_decenas2.SetActive(false);
+        img_unidades2.SetActive(false);
+        hit2.SetActive(false);
+        desaparecer = false;
 
     }
 
