@@ -8,7 +8,7 @@ public class movementJoistick : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        rb = GetComponent<Rigidbody>() as Rigidbody;
+        rb = GetComponent<Rigidbody>();
         runforce = 55;
     }
 

@@ -14,7 +14,7 @@ public class movesteban : MonoBehaviour
 
     private void Awake()
     {
-        rb = GetComponent<Rigidbody>() as Rigidbody;
+        rb = GetComponent<Rigidbody>();
         anim = GetComponent<Animator>();
     }
 

@@ -25,7 +25,7 @@ public class player_movimiento : MonoBehaviour
 
     private void Awake()
     {
-        player = GetComponent<player_movimiento>() as player_movimiento;
+        player = GetComponent<player_movimiento>();
         controller = GetComponent<CharacterController>();
         anim = GetComponent<Animator>();
     }
